@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Factory : MonoBehaviour
+{
+	public TextPool phraseTextPool;
+}
