@@ -1,4 +1,3 @@
-using CodeStage.AntiCheat.ObscuredTypes;
 using Prime31.MessageKit;
 using System;
 using System.Collections.Generic;

@@ -28,6 +28,7 @@ public class Hangman : MonoBehaviour
 
     public void Reset()
     {
+        currentIndex = 0;
         currentImage.sprite = sprites[0];
         SetAlpha(1.0F);
     }

@@ -17,7 +17,7 @@ public class PlayerNameText : MonoBehaviour
 
     public void SetPlayer(Player player)
     {
-        image.sprite = player.Number == PlayerNumber.PLAYER_1 ? firstPlayerSprite : secondPlayerSprite;
+        image.sprite = player.Number == PlayerNumber.FIRST ? firstPlayerSprite : secondPlayerSprite;
         text.text = player.Name;
     }
 }

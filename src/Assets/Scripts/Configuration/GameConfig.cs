@@ -1,0 +1,7 @@
+[System.Serializable]
+public class GameConfig
+{
+	public string keyboardChars;
+	public int keyboardColumns;
+	public int maxErrors;
+}

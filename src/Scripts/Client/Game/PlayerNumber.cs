@@ -1,0 +1,5 @@
+public enum PlayerNumber
+{
+    FIRST,
+    SECOND
+}

@@ -1,0 +1,15 @@
+// Stand-in for Unity's UnityEngine.GUI (no Unity runs here): the labels drawn in the last frame are kept for the host.
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	public static class GUI
+	{
+		public static readonly List<string> labels = new List<string>();
+
+		public static void Label(Rect position, string text, GUIStyle style)
+		{
+			labels.Add(text);
+		}
+	}
+}

@@ -1,0 +1,8 @@
+// Stand-in for Unity's UnityEngine.GUIStyleState (no Unity runs here).
+namespace UnityEngine
+{
+	public class GUIStyleState
+	{
+		public Color textColor;
+	}
+}
