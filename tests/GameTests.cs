@@ -131,7 +131,7 @@ public class GameTests : EngineTest
 		Assert.Contains("field player1: (Player 1)\nfield player2: (Player 2)\n", scene.Show());
 		scene.Type("player1", "Ann");
 		Play(scene, "Next");
-		Assert.Contains("Player: Ann\nfield phrase: \nDraw\nbutton Next (disabled)\n".Replace("Draw", "button Draw"), scene.Show());
+		Assert.Contains("Player: Ann\nfield phrase: \nbutton Draw\nbutton Next (disabled)\n", scene.Show());
 
 		scene.Type("phrase", "Big cat");
 		Play(scene, "Next");
@@ -144,16 +144,25 @@ public class GameTests : EngineTest
 
 		Play(scene, "Next");
 		Assert.Contains("Player: Player 2\n", scene.Show());
+		Assert.IsType<NamesSelectionScreen>(Back(scene));
+		Assert.Contains("field player1: Ann\nfield player2: (Player 2)\n", scene.Show());
+		Play(scene, "Next");
+		Assert.Contains("Player: Player 2\n", scene.Show());
 		Play(scene, "Draw");
 		Assert.Matches("field phrase: [a-z ]+\nbutton Draw\nbutton Next\n", scene.Show());
 		Play(scene, "Next");
 		Assert.Contains("Guesser: Ann\nGuesser score: 0\nimage player 2\nChooser: Player 2\nChooser score: 1\n", scene.Show());
 
-		Play(scene, "Options", "Menu", "Two players");
-		Assert.Contains("field player1: Ann\nfield player2: (Player 2)\n", scene.Show());
 		scene = Restart();
 		Play(scene, "Two players");
-		Assert.Contains("field player1: Ann\n", scene.Show());
+		Assert.Contains("field player1: Ann\nfield player2: (Player 2)\n", scene.Show());
+	}
+
+	private static MenuScreen Back(Scene scene)
+	{
+		scene.Back();
+		scene.Run();
+		return scene.Visible;
 	}
 
 	[Fact]
@@ -161,33 +170,19 @@ public class GameTests : EngineTest
 	{
 		Scene scene = Start();
 		Play(scene, "Play alone");
-		scene.Back();
-		scene.Run();
-		Assert.IsType<MainMenuScreen>(scene.Visible);
-
+		Assert.IsType<MainMenuScreen>(Back(scene));
 		Play(scene, "Play alone", "animals");
-		scene.Back();
-		scene.Run();
+		Back(scene);
 		Assert.Contains("popup OptionsPopUp:", scene.Show());
-		scene.Back();
-		scene.Run();
-		Assert.IsType<MainMenuScreen>(scene.Visible);
-
-		Play(scene, "Two players", "Next");
-		scene.Back();
-		scene.Run();
-		Assert.IsType<NamesSelectionScreen>(scene.Visible);
-		scene.Back();
-		scene.Run();
-		Assert.IsType<MainMenuScreen>(scene.Visible);
+		Assert.IsType<MainMenuScreen>(Back(scene));
+		Play(scene, "Two players");
+		Assert.IsType<MainMenuScreen>(Back(scene));
 
 		Game.Input.Active = false;
-		scene.Back();
-		scene.Run();
+		Back(scene);
 		Assert.False(Application.quit);
 		Game.Input.Active = true;
-		scene.Back();
-		scene.Run();
+		Back(scene);
 		Assert.True(Application.quit);
 	}
 

@@ -10,7 +10,7 @@ namespace UnityEngine
 	{
 		public static string ToJson(object obj)
 		{
-			return JsonSerializer.Serialize(obj.GetType().GetFields().ToDictionary(field => field.Name, field => field.GetValue(obj)));
+			return JsonSerializer.Serialize(obj.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public).ToDictionary(field => field.Name, field => field.GetValue(obj)));
 		}
 
 		public static T FromJson<T>(string json)
@@ -18,7 +18,7 @@ namespace UnityEngine
 			var obj = (T)Activator.CreateInstance(typeof(T), true);
 			using (JsonDocument document = JsonDocument.Parse(json))
 			{
-				foreach (FieldInfo field in typeof(T).GetFields())
+				foreach (FieldInfo field in typeof(T).GetFields(BindingFlags.Instance | BindingFlags.Public))
 				{
 					if (document.RootElement.TryGetProperty(field.Name, out JsonElement value))
 					{
