@@ -16,13 +16,25 @@ public static class Program
 			string[] words = line.Trim().Split(' ', 2);
 			string argument = words.Length > 1 ? words[1] : "";
 			string[] field = argument.Split(' ', 2);
-			if (words[0] == "back")
+			bool done = true;
+			switch (words[0])
 			{
-				scene.Back();
+				case "tap":
+					done = scene.Tap(argument);
+					break;
+				case "type":
+					done = scene.Type(field[0], field.Length > 1 ? field[1] : "");
+					break;
+				case "back":
+					scene.Back();
+					break;
+				default:
+					Console.WriteLine("commands: tap NAME, type FIELD TEXT, back");
+					continue;
 			}
-			else if (words[0] == "tap" ? !scene.Tap(argument) : words[0] != "type" || !scene.Type(field[0], field.Length > 1 ? field[1] : ""))
+			if (!done)
 			{
-				Console.WriteLine("commands: tap NAME, type FIELD TEXT, back (no such visible button or field: " + argument + ")");
+				Console.WriteLine("no visible, clickable button or field: " + argument);
 				continue;
 			}
 			scene.Run();

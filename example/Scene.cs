@@ -249,8 +249,9 @@ public class Scene
 
 	private static void SoundSwitch(Transform parent, Action onClick)
 	{
-		Switch("Sound", parent, onClick, false).clickableWhenOff = true;
-		parent.GetChild(parent.childCount - 1).gameObject.AddComponent<SoundButton>();
+		DisableableButton sound = Switch("Sound", parent, onClick, false);
+		sound.clickableWhenOff = true;
+		sound.gameObject.AddComponent<SoundButton>();
 	}
 
 	private static Text Label(string name, Transform parent, string text)
