@@ -110,6 +110,7 @@ namespace UnityEngine
 		private GameObject CloneTree(Dictionary<Object, Object> copies)
 		{
 			var copy = new GameObject(name) { activeSelf = false };
+			copies[this] = copy;
 			copy.components.Clear();
 			foreach (Component component in components)
 			{
