@@ -16,10 +16,18 @@ public class Scene
 	private readonly List<MenuScreen> screens = new List<MenuScreen>();
 	private readonly Transform prefabs = new GameObject("Prefabs").transform;
 	private readonly Sprite keySprite = Art("key");
+	private readonly GameObject keyPrefab, rowPrefab;
 
 	public Scene()
 	{
 		prefabs.gameObject.SetActive(false);
+		KeyboardButton key = Add<KeyboardButton>("Key", prefabs);
+		key.GetComponent<Image>().sprite = keySprite;
+		key.GetComponent<Button>().onClick.AddListener(key.OnClick);
+		Label("Label", key.transform, "");
+		keyPrefab = key.gameObject;
+		rowPrefab = Node("Row", prefabs);
+
 		var canvas = new GameObject("Canvas");
 		canvas.SetActive(false);
 		canvas.AddComponent<ScreenSizeScaler>();
@@ -192,12 +200,8 @@ public class Scene
 		screen.phrase = Add<Phrase>("Phrase", screen.transform);
 
 		screen.keyboard = Add<Keyboard>("Keyboard", screen.transform);
-		KeyboardButton key = Add<KeyboardButton>("Key", prefabs);
-		key.GetComponent<Image>().sprite = keySprite;
-		key.GetComponent<Button>().onClick.AddListener(key.OnClick);
-		Label("Label", key.transform, "");
-		screen.keyboard.keyPrefab = key.gameObject;
-		screen.keyboard.rowPrefab = Node("Row", prefabs);
+		screen.keyboard.keyPrefab = keyPrefab;
+		screen.keyboard.rowPrefab = rowPrefab;
 
 		screen.pausePopUp = Node("OptionsPopUp", screen.transform);
 		screen.pausePopUp.SetActive(false);
