@@ -25,9 +25,18 @@ public class GameTests : EngineTest
 		scene.Run(0.2f);
 		Assert.Contains("image dot", scene.Show());
 		Assert.Contains("Database Initialized", output.ToString());
+		GameObject dots = Object.FindObjectOfType<LoadingDots>().gameObject;
+		dots.SetActive(false);
+		dots.SetActive(true);
+		int shownDots = scene.Show().Split("image dot").Length;
+		scene.Run(0.1f);
+		Assert.NotEqual(shownDots, scene.Show().Split("image dot").Length);
 
 		scene.Run();
 		Assert.IsType<MainMenuScreen>(scene.Visible);
+		new GameObject("Game").AddComponent<Game>();
+		Play(scene, "Play alone");
+		Assert.IsType<CategoriesScreen>(scene.Visible);
 	}
 
 	[Fact]

@@ -81,6 +81,7 @@ public class Game : MonoBehaviour
 		else if (instance != this)  
 		{
 			Destroy(gameObject); 
+			return;
 		}
 
 		InitProperties();

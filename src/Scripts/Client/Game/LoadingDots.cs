@@ -24,6 +24,12 @@ public class LoadingDots : MonoBehaviour
         animationCoroutine = StartCoroutine(AnimateDots(delay));
     }
 
+    private void OnEnable()
+    {
+        if (dots != null)
+            animationCoroutine = StartCoroutine(AnimateDots(delay));
+    }
+
     private void OnDisable()
     {
         StopCoroutine(animationCoroutine);
